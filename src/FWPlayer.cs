@@ -34,6 +34,17 @@ namespace AtherisCustomerFWU
 		GET_DATA = 0x02
 	}
 	
+	/// <summary>
+	/// Step of the DFU transfer that the next control notification answers.
+	/// </summary>
+	public enum eState
+	{
+		STATE_SEL_INITPKT,
+		STATE_CREATE_INITPKT,
+		STATE_SEL_FWDATA,
+		STATE_CREATE_FWDATA
+	}
+	
 	public enum PageIndex
 	{
 		WelcomePage = 0,

@@ -10,12 +10,8 @@ using Windows.Devices.Bluetooth;
 using Windows.Devices.Bluetooth.GenericAttributeProfile;
 using Windows.Security.Cryptography;
 using System.Runtime.InteropServices.WindowsRuntime;
-using Windows.Data;
 using Windows;
 using Windows.Devices.Enumeration ;
-using Windows.Devices.Bluetooth.Advertisement;
-using Windows.UI.Popups;
-using Windows.ApplicationModel.Core;
 using AtherisCustomerFWU.Properties;
 using CustomProgressBar;
 using CustomerFirmwareUpdater;
@@ -1390,6 +1386,15 @@ namespace AtherisCustomerFWU
             timerCheckVer.Stop();
             Common.SetCtrText(labelNotereset, ResourceStr.updatefail, Color.Red);
             EnableMyButton(buttonCancel, true, Resources.button_cancel_normal);
+        }
+
+        /// <summary>
+        /// The characteristics outlive the page, so its handlers leave with it.
+        /// </summary>
+        private void MouseUpdate_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            Common.rdCharacteristic.ValueChanged -= RdCharacteristic_ValueChanged;
+            Common.dfuctlCharacteristic.ValueChanged -= DfuctlCharacteristic_ValueChanged;
         }
 
         private void buttonCancel_MouseDown(object sender, MouseEventArgs e)

@@ -151,6 +151,8 @@ namespace AtherisCustomerFWU
 		//Release Atheris Mouse FW Information>>
 
 		private uint InitPKTDataCRC;
+		private uint InitPKTCRC32;
+		private uint FWDCRC32;
 		private string strMouseVID;
 		private string strMousePID;
 		private string strMouseFWVer;
@@ -313,6 +315,27 @@ namespace AtherisCustomerFWU
 		public uint GetInitPKTDataCRC()
 		{
 			return InitPKTDataCRC;
+		}
+		
+		// CRC-32 of the init packet and of the firmware sent so far, as the update page announces them
+		public void SetInitPKTCRC32(uint crc)
+		{
+			InitPKTCRC32 = crc;
+		}
+		
+		public uint GetInitPKTCRC32()
+		{
+			return InitPKTCRC32;
+		}
+		
+		public void SetFWDCRC32(uint crc)
+		{
+			FWDCRC32 = crc;
+		}
+		
+		public uint GetFWDCRC32()
+		{
+			return FWDCRC32;
 		}
 		
 		public long GetInitPKTDataLen()
