@@ -251,7 +251,7 @@ namespace AtherisCustomerFWU
             // before its first '.' is shown in a message box.
             if (bton)
             {
-                if (supportble)
+                if (!supportble)
                 {
                     MessageBox.Show(this, ResourceStr.UsePCwithBTv4);
                 }

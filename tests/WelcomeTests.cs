@@ -1,0 +1,122 @@
+using AtherisCustomerFWU;
+using Xunit;
+using static Wizard;
+
+public class WelcomeTests
+{
+    [Fact]
+    public void StartOpensWelcomeWithTheProductNameInItsHeader()
+    {
+        using (Wizard wizard = new Wizard())
+        {
+            FormWelcome welcome = wizard.Page<FormWelcome>();
+            Assert.Equal("IXTELIN ATHERIS FIRMWARE UPDATER", Text(welcome, "labelHeader"));
+        }
+    }
+
+    [Theory]
+    [InlineData("windows=6.1", "win8later", null)]
+    [InlineData("bluetooth=0", "noBT", "UsePCwithBTv4")]
+    [InlineData("bluetooth_on=0", "enableBT", "enableBT1")]
+    public void WelcomeKeepsNextOffUntilWindowsAndBluetoothAreReady(string host, string note, string link)
+    {
+        using (Wizard wizard = new Wizard(host))
+        {
+            FormWelcome welcome = wizard.Page<FormWelcome>();
+            Assert.Equal(Str(note), Text(welcome, "labelPleaseNote"));
+            Assert.Equal(link != null, Visible(welcome, "linkLabelNote1"));
+            if (link != null)
+                Assert.Equal(Str(link), Text(welcome, "linkLabelNote1"));
+            Assert.False(Visible(welcome, "labelNote2"));
+            Assert.False(Enabled(welcome, "buttonNext"));
+        }
+    }
+
+    [Fact]
+    public void WelcomeLinksOnlyTheSettingsWordsWhenBluetoothIsOff()
+    {
+        using (Wizard wizard = new Wizard("bluetooth_on=0"))
+        {
+            FormWelcome welcome = wizard.Page<FormWelcome>();
+            System.Windows.Forms.LinkArea area = On(welcome, () => ((System.Windows.Forms.LinkLabel)Control(welcome, "linkLabelNote1")).LinkArea);
+            Assert.Equal(Str("windowsettingstr"), Str("enableBT1").Substring(area.Start, area.Length));
+        }
+    }
+
+    [Fact]
+    public void WelcomeNamesTheProductInItsFourNotesWhenReady()
+    {
+        using (Wizard wizard = new Wizard())
+        {
+            FormWelcome welcome = wizard.Page<FormWelcome>();
+            Assert.Equal(Str("welcomenote"), Text(welcome, "labelPleaseNote"));
+            Assert.Equal(string.Format(Str("ConnectAnotherMouse"), "Ixtelin Atheris"), Text(welcome, "linkLabelNote1"));
+            Assert.Equal(string.Format(Str("ConnectAnotherMouse1"), "Ixtelin Atheris"), Text(welcome, "labelNote2"));
+            Assert.Equal(Str("shutdownrazerapps"), Text(welcome, "labelNote3"));
+            Assert.Equal(Str("connectadapter"), Text(welcome, "labelNote4"));
+            Assert.True(Enabled(welcome, "buttonNext"));
+        }
+    }
+
+    [Fact]
+    public void WelcomeGivesTheKeyboardNotesForItsPid()
+    {
+        Common.resfile = Package("MousePID", "0248");
+        try
+        {
+            using (Wizard wizard = new Wizard())
+            {
+                FormWelcome welcome = wizard.Page<FormWelcome>();
+                Assert.Equal(Str("guidemessageforkb"), Text(welcome, "labelWelcomeMSG1"));
+                Assert.Equal(Str("shutdownrazerapps"), Text(welcome, "linkLabelNote1"));
+                Assert.Equal(Str("connectadapter"), Text(welcome, "labelNote2"));
+                Assert.False(Visible(welcome, "labelNote3"));
+                Assert.False(Visible(welcome, "labelNote4"));
+            }
+        }
+        finally
+        {
+            Common.resfile = "AtherisFW.resources";
+        }
+    }
+
+    [Fact]
+    public void SettingsLinkTurnsBluetoothOnAndTheWelcomeGetsReady()
+    {
+        using (Wizard wizard = new Wizard("bluetooth_on=0"))
+        {
+            FormWelcome welcome = wizard.Page<FormWelcome>();
+            Raise(welcome, "linkLabelNote1_LinkClicked");
+            WaitUntil(() => Enabled(welcome, "buttonNext"));
+            Assert.Equal("1", wizard.HostValue("bluetooth_on"));
+            Assert.Equal(Str("welcomenote"), Text(welcome, "labelPleaseNote"));
+            Assert.True(Visible(welcome, "labelNote4"));
+            Click(welcome, "buttonNext");
+            Connected(wizard.Page<ConectAtherisMS>());
+        }
+    }
+
+    [Fact]
+    public void NextStopsTheVendorServicesAndOpensTheMouseConnection()
+    {
+        using (Wizard wizard = new Wizard())
+        {
+            Click(wizard.Page<FormWelcome>(), "buttonNext");
+            Connected(wizard.Page<ConectAtherisMS>());
+            Assert.Equal("", wizard.HostValue("services"));
+        }
+    }
+
+    [Fact]
+    public void CancelExitsAndLetsTheSystemSleepAgain()
+    {
+        using (Wizard wizard = new Wizard())
+        {
+            FormWelcome welcome = wizard.Page<FormWelcome>();
+            Assert.Equal(ES_CONTINUOUS | ES_SYSTEM_REQUIRED | ES_DISPLAY_REQUIRED, SleepState());
+            Click(welcome, "buttonCancel");
+            Assert.True(wizard.Ended());
+            Assert.Equal(ES_CONTINUOUS, SleepState());
+        }
+    }
+}

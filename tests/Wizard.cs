@@ -1,0 +1,246 @@
+using System;
+using System.Collections;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Resources;
+using System.Runtime.InteropServices;
+using System.Threading;
+using System.Windows.Forms;
+using AtherisCustomerFWU;
+using Xunit;
+
+/// <summary>
+/// Runs the program from its Main on a thread of its own, against a fresh copy of the host file
+/// with the given key=value lines changed, and drives its pages as a user would.
+/// </summary>
+sealed class Wizard : IDisposable
+{
+    public const uint ES_CONTINUOUS = 0x80000000, ES_SYSTEM_REQUIRED = 1, ES_DISPLAY_REQUIRED = 2;
+    public readonly string Host = Path.GetTempFileName();
+    readonly ManualResetEvent ended = new ManualResetEvent(false);
+    Exception failure;
+    static string stuck;
+    static SynchronizationContext loop;
+    readonly List<Form> earlier;
+
+    // Mono's WinForms hands every posted callback to the first thread that ran a message loop,
+    // so every run of the program shares one thread, as it does when started for real.
+    static readonly BlockingCollection<Action> runs = new BlockingCollection<Action>();
+
+    static Wizard()
+    {
+        // Mono keeps the registry in files; the tests use their own.
+        Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Path.GetTempPath(), "fwu-registry"));
+        Thread ui = new Thread(() =>
+        {
+            foreach (Action run in runs.GetConsumingEnumerable())
+                run();
+        });
+        ui.IsBackground = true;
+        ui.SetApartmentState(ApartmentState.STA);
+        ui.Start();
+    }
+
+    [DllImport("libfwunative.so")]
+    static extern uint SetThreadExecutionState(uint esFlags);
+
+    public Wizard(params string[] host)
+    {
+        Assert.Null(stuck);
+        List<string> lines = File.ReadAllLines("host.ini").ToList();
+        foreach (string change in host)
+        {
+            int i = lines.FindIndex(l => l.Split('=')[0] == change.Split('=')[0]);
+            lines[i] = change;
+        }
+        File.WriteAllLines(Host, lines);
+        Environment.SetEnvironmentVariable("FWU_HOST", Host);
+        Environment.SetEnvironmentVariable("PATH", Environment.CurrentDirectory + ":" + Environment.GetEnvironmentVariable("PATH"));
+        Common.mouseconn = Common.dfuexist = Common.dfuconn = Common.MousePass = false;
+        Common.NextPage = PageIndex.WelcomePage;
+        earlier = Forms().ToList();
+        runs.Add(() =>
+        {
+            try
+            {
+                typeof(Common).Assembly.EntryPoint.Invoke(null, null);
+            }
+            catch (Exception e)
+            {
+                failure = e;
+            }
+            ended.Set();
+        });
+    }
+
+    /// <summary>
+    /// Writes a copy of the shipped package with some values changed, for Common.resfile.
+    /// </summary>
+    public static string Package(params object[] changes)
+    {
+        string name = Path.GetTempFileName();
+        using (ResourceWriter writer = new ResourceWriter(name))
+        using (ResourceReader reader = new ResourceReader("AtherisFW.resources"))
+        {
+            foreach (DictionaryEntry entry in reader)
+            {
+                int i = Array.IndexOf(changes, entry.Key);
+                writer.AddResource((string)entry.Key, i < 0 ? entry.Value : changes[i + 1]);
+            }
+        }
+        return name;
+    }
+
+    public static string Str(string name)
+    {
+        return new ResourceManager("AtherisCustomerFWU.ResourceStr", typeof(Common).Assembly).GetString(name);
+    }
+
+    public static uint SleepState()
+    {
+        return SetThreadExecutionState(0);
+    }
+
+    public string HostValue(string key)
+    {
+        return File.ReadAllLines(Host).First(l => l.StartsWith(key + "=")).Substring(key.Length + 1);
+    }
+
+    public static void WaitUntil(Func<bool> condition, int seconds = 30)
+    {
+        DateTime end = DateTime.Now.AddSeconds(seconds);
+        while (!condition())
+        {
+            Assert.True(DateTime.Now < end, "timed out");
+            Thread.Sleep(50);
+        }
+    }
+
+    static IEnumerable<Form> Forms()
+    {
+        return Application.OpenForms.Cast<Form>().ToList();
+    }
+
+    /// <summary>
+    /// The page once it is shown: its Shown handler has set NextPage to Close.
+    /// </summary>
+    public T Page<T>() where T : Form
+    {
+        T page = null;
+        WaitUntil(() => (page = Forms().Except(earlier).OfType<T>().FirstOrDefault(f => f.Visible)) != null && Common.NextPage == PageIndex.Close);
+        loop = On(page, () => SynchronizationContext.Current);
+        return page;
+    }
+
+    /// <summary>
+    /// The text of the message box the program shows, after pressing one of its buttons
+    /// ("OkClick", "RetryClick", "CancelClick": Mono's message box form, which is not among the
+    /// open forms; its modal loop runs what the page's thread is handed).
+    /// </summary>
+    public static string Answer(string button)
+    {
+        string text = null;
+        WaitUntil(() =>
+        {
+            loop.Send(state =>
+            {
+                Form box = Form.ActiveForm;
+                if (box != null && box.GetType().Name == "MessageBoxForm")
+                {
+                    text = (string)Get(box, "msgbox_text");
+                    box.BeginInvoke(new Action(() => box.GetType().GetMethod(button, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { null, EventArgs.Empty })));
+                }
+            }, null);
+            return text != null;
+        });
+        return text;
+    }
+
+    public static object Get(object owner, string field)
+    {
+        return owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+    }
+
+    public static T On<T>(Form page, Func<T> read)
+    {
+        IAsyncResult call = page.BeginInvoke(read);
+        Assert.True(call.AsyncWaitHandle.WaitOne(10000), "the page does not answer");
+        return (T)page.EndInvoke(call);
+    }
+
+    public static Control Control(Form page, string name)
+    {
+        return (Control)Get(page, name);
+    }
+
+    public static string Text(Form page, string control)
+    {
+        return On(page, () => Control(page, control).Text);
+    }
+
+    public static bool Enabled(Form page, string control)
+    {
+        return On(page, () => Control(page, control).Enabled);
+    }
+
+    public static bool Visible(Form page, string control)
+    {
+        return On(page, () => Control(page, control).Visible);
+    }
+
+    public static void Click(Form page, string button)
+    {
+        On(page, () => { ((Button)Control(page, button)).PerformClick(); return 0; });
+    }
+
+    /// <summary>
+    /// Calls a handler of the page that the designer wires to an event.
+    /// </summary>
+    public static void Raise(Form page, string handler)
+    {
+        MethodInfo method = page.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic);
+        On(page, () => method.Invoke(page, new object[] { null, null }));
+    }
+
+    /// <summary>
+    /// Waits until the mouse connection page has found the mouse: its worker keeps searching
+    /// until then, also after the page has closed.
+    /// </summary>
+    public static void Connected(ConectAtherisMS page)
+    {
+        WaitUntil(() => Enabled(page, "buttonNext"));
+    }
+
+    public bool Ended(int seconds = 20)
+    {
+        return ended.WaitOne(seconds * 1000);
+    }
+
+    /// <summary>
+    /// Closes what the test left open. A program that does not end fails the next test, so that
+    /// a failing test keeps its own message.
+    /// </summary>
+    public void Dispose()
+    {
+        foreach (Form form in Forms())
+            form.BeginInvoke(new Action(form.Close));
+        // When a page closes and then shows a message box, Mono's message box ends at once and
+        // the page's message loop goes on; its quit message goes to the closed page unless the
+        // loop's context lets go of it.
+        if (!Ended(5))
+            loop.Post(state =>
+            {
+                Type thread = typeof(Application).GetNestedType("MWFThread", BindingFlags.NonPublic);
+                object current = thread.GetProperty("Current", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).GetValue(null);
+                ((ApplicationContext)thread.GetProperty("Context", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(current)).MainForm = null;
+                Application.ExitThread();
+            }, null);
+        if (!Ended())
+            stuck = "an earlier test left the program running";
+        File.Delete(Host);
+        Assert.Null(failure);
+    }
+}
