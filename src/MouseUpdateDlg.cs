@@ -146,6 +146,9 @@ namespace AtherisCustomerFWU
             {
                 BackgroundImage = Resources.shrinkorochiV2;
             }
+
+            if (!backgroundWorkerCheckVer.IsBusy)
+                backgroundWorkerCheckVer.RunWorkerAsync();
         }
 
         private async void buttonUpdate_Click(object sender, EventArgs e)
@@ -311,7 +314,7 @@ namespace AtherisCustomerFWU
 
         private async void backgroundWorkerCreate_DoWork(object sender, DoWorkEventArgs e)
         {
-
+            curState = eState.STATE_CREATE_INITPKT;
             timersendsuccessnoresponse.Enabled = false;
             timersendsuccessnoresponse.Stop();
             DataWriter dataWriteInit = new DataWriter();
@@ -319,12 +322,12 @@ namespace AtherisCustomerFWU
             dataStream[0] = 0x01;
             dataStream[1] = 0x01;
             Int32 packetcountlen = 0;
-            // Every chunk is initpktmax bytes except the last, which carries the remainder. For
-            // example, 10000 bytes with chunks of 4096 give 4096, 4096 and 1808. If the total is
-            // an exact multiple, this yields 0.
+            // Every chunk is initpktmax bytes except the last, which carries what is left. For
+            // example, 10000 bytes with chunks of 4096 give 4096, 4096 and 1808, and 8192 bytes
+            // give 4096 and 4096.
             if (curpktno == initpkttotal - 1)
             {
-                packetcountlen = (int)(Common.updateInfo.GetInitPKTDataLen() % initpktmax);
+                packetcountlen = (int)(Common.updateInfo.GetInitPKTDataLen() - curpktno * initpktmax);
             }
             else
             {
@@ -356,6 +359,8 @@ namespace AtherisCustomerFWU
             {
                 timersendsuccessnoresponse.Enabled = true;
                 timersendsuccessnoresponse.Start();
+                if (!backgroundWorkerinitpktdatasend.IsBusy)
+                    backgroundWorkerinitpktdatasend.RunWorkerAsync(packetcountlen);
             }
         }
 
@@ -450,8 +455,9 @@ namespace AtherisCustomerFWU
         }
 
         /// <summary>
-        /// This sends the single-byte 0x04 command on the control characteristic, then waits for
-        /// the next notification.
+        /// This sends the single-byte 0x04 command on the control characteristic, then goes on
+        /// with the next chunk, or with the firmware once the init packet is done. After the last
+        /// firmware chunk the mouse's state notification decides.
         /// </summary>
         private async void backgroundWorkerexcutecmd_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -477,6 +483,25 @@ namespace AtherisCustomerFWU
             {
                 timersendsuccessnoresponse.Enabled = true;
                 timersendsuccessnoresponse.Start();
+                if (curState == eState.STATE_CREATE_INITPKT)
+                {
+                    if (curpktno < initpkttotal)
+                    {
+                        if (!backgroundWorkerCreate.IsBusy)
+                            backgroundWorkerCreate.RunWorkerAsync();
+                    }
+                    else
+                    {
+                        curpktno = 0;
+                        if (!backgroundWorkerSelFWdata.IsBusy)
+                            backgroundWorkerSelFWdata.RunWorkerAsync();
+                    }
+                }
+                else if (curpktno < fwdatatotal)
+                {
+                    if (!backgroundWorkerCreateFWdata.IsBusy)
+                        backgroundWorkerCreateFWdata.RunWorkerAsync();
+                }
             }
 
         }
@@ -516,7 +541,7 @@ namespace AtherisCustomerFWU
 
         private async void backgroundWorkerCreateFWdata_DoWork(object sender, DoWorkEventArgs e)
         {
-
+            curState = eState.STATE_CREATE_FWDATA;
             timersendsuccessnoresponse.Enabled = false;
             timersendsuccessnoresponse.Stop();
             DataWriter dataWriteFW = new DataWriter();
@@ -528,7 +553,7 @@ namespace AtherisCustomerFWU
             // This mirrors the init-packet create step, using the firmware length and fwdatamax.
             if (curpktno == fwdatatotal - 1)
             {
-                packetcountlen = (int)(Common.updateInfo.GetFWDDataLen() % fwdatamax);
+                packetcountlen = (int)(Common.updateInfo.GetFWDDataLen() - curpktno * fwdatamax);
             }
             else
             {
@@ -558,6 +583,8 @@ namespace AtherisCustomerFWU
             {
                 timersendsuccessnoresponse.Enabled = true;
                 timersendsuccessnoresponse.Start();
+                if (!backgroundWorkerfwdatasend.IsBusy)
+                    backgroundWorkerfwdatasend.RunWorkerAsync(packetcountlen);
             }
         }
 
@@ -676,11 +703,13 @@ namespace AtherisCustomerFWU
                     if (curState == eState.STATE_SEL_INITPKT)
                     {
                         // A success reply carries three little-endian 32-bit fields: the CRC at
-                        // bytes 4-7, the offset at 8-11 and a size at 12-15, which is stored in
-                        // fwdatamax. For example, bytes 00 10 00 00 at 8-11 give offset 4096.
+                        // bytes 4-7, the offset at 8-11 and the largest object size at 12-15,
+                        // which is stored in initpktmax. For example, bytes 00 10 00 00 at 8-11
+                        // give offset 4096.
                         SelCRC32 = (UInt32)((data[4] << 0) | (data[5] << 8) | (data[6] << 16) | (data[7] << 24));
                         offset = (UInt32)((data[8] << 0) | (data[9] << 8) | (data[10] << 16) | (data[11] << 24));
-                        fwdatamax = (UInt32)((data[12] << 0) | (data[13] << 8) | (data[14] << 16) | (data[15] << 24));
+                        initpktmax = (UInt32)((data[12] << 0) | (data[13] << 8) | (data[14] << 16) | (data[15] << 24));
+                        initpkttotal = (int)((Common.updateInfo.GetInitPKTDataLen() + initpktmax - 1) / initpktmax);
                         // curpktno is 0 only at the start or after a reset, so this reply decides
                         // between a fresh start (offset 0) and a resume from bytes the device
                         // already holds (offset > 0).
@@ -825,6 +854,7 @@ namespace AtherisCustomerFWU
                         SelCRC32 = (UInt32)((data[4] << 0) | (data[5] << 8) | (data[6] << 16) | (data[7] << 24));
                         offset = (UInt32)((data[8] << 0) | (data[9] << 8) | (data[10] << 16) | (data[11] << 24));
                         fwdatamax = (UInt32)((data[12] << 0) | (data[13] << 8) | (data[14] << 16) | (data[15] << 24));
+                        fwdatatotal = (int)((Common.updateInfo.GetFWDDataLen() + fwdatamax - 1) / fwdatamax);
                         // This is a fresh start of the firmware phase: the firmware CRC and total
                         // length are sent, then the firmware create step follows.
                         if (curpktno == 0 && offset == 0)

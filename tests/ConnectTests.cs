@@ -10,47 +10,12 @@ public class ConnectTests
 {
     const ulong MouseAddress = 0xc4f1a2b3d5e6;
 
-    static ConectAtherisMS ToMousePage(Wizard wizard)
-    {
-        Click(wizard.Page<FormWelcome>(), "buttonNext");
-        ConectAtherisMS connect = wizard.Page<ConectAtherisMS>();
-        Connected(connect);
-        return connect;
-    }
-
-    static ConectDFUMS ToDfuPage(Wizard wizard)
-    {
-        Click(ToMousePage(wizard), "buttonNext");
-        return wizard.Page<ConectDFUMS>();
-    }
-
-    /// <summary>
-    /// The DFU page's worker searches until it has enabled Next.
-    /// </summary>
-    static void Searched(ConectDFUMS page)
-    {
-        WaitUntil(() => Enabled(page, "buttonNext"));
-    }
-
-    static void WithPackage(object[] changes, Action run)
-    {
-        Common.resfile = Package(changes);
-        try
-        {
-            run();
-        }
-        finally
-        {
-            Common.resfile = "AtherisFW.resources";
-        }
-    }
-
     [Fact]
     public void ConnectMouseKeepsItsDfuAddressAndNextOpensTheDfuPage()
     {
         using (Wizard wizard = new Wizard())
         {
-            ConectAtherisMS connect = ToMousePage(wizard);
+            ConectAtherisMS connect = wizard.ToMousePage();
             Assert.Equal(MouseAddress + 1, Common.GetDFUMac());
             Assert.True(Common.mouseconn);
             Click(connect, "buttonNext");
@@ -63,7 +28,7 @@ public class ConnectTests
     {
         using (Wizard wizard = new Wizard())
         {
-            ConectAtherisMS connect = ToMousePage(wizard);
+            ConectAtherisMS connect = wizard.ToMousePage();
             File.WriteAllLines(wizard.Host, File.ReadAllLines(wizard.Host).Select(l => l == "bluetooth_on=1" ? "bluetooth_on=0" : l));
             Raise(connect, "linkLabelopenbtsetting_LinkClicked");
             WaitUntil(() => wizard.HostValue("bluetooth_on") == "1");
@@ -81,7 +46,7 @@ public class ConnectTests
         {
             using (Wizard wizard = new Wizard())
             {
-                ConectAtherisMS connect = ToMousePage(wizard);
+                ConectAtherisMS connect = wizard.ToMousePage();
                 string[] pair = pairText.Split(':');
                 Assert.Equal(Str(switchText), Text(connect, "labelswitchtobt"));
                 Assert.Equal(Str(pairingText), Text(connect, "labelenterpairingmode"));
@@ -98,7 +63,7 @@ public class ConnectTests
     {
         using (Wizard wizard = new Wizard())
         {
-            ConectDFUMS dfu = ToDfuPage(wizard);
+            ConectDFUMS dfu = wizard.ToDfuPage();
             Searched(dfu);
             Assert.True(Common.dfuconn);
             Assert.NotNull(Common.dfuctlCharacteristic);
@@ -118,7 +83,7 @@ public class ConnectTests
     {
         using (Wizard wizard = new Wizard())
         {
-            ConectAtherisMS connect = ToMousePage(wizard);
+            ConectAtherisMS connect = wizard.ToMousePage();
             string key = change.Split('=')[0];
             File.WriteAllLines(wizard.Host, File.ReadAllLines(wizard.Host).Select(l => l.StartsWith(key + "=") ? change : l));
             Click(connect, "buttonNext");
@@ -135,7 +100,7 @@ public class ConnectTests
     {
         using (Wizard wizard = new Wizard())
         {
-            ConectDFUMS dfu = ToDfuPage(wizard);
+            ConectDFUMS dfu = wizard.ToDfuPage();
             Searched(dfu);
             Click(dfu, "buttonCancel");
             wizard.Page<FormSummary>();
@@ -152,7 +117,7 @@ public class ConnectTests
         {
             using (Wizard wizard = new Wizard(host))
             {
-                ConectDFUMS dfu = ToDfuPage(wizard);
+                ConectDFUMS dfu = wizard.ToDfuPage();
                 Assert.Equal(Str("newver") + "1.02.03", Text(dfu, "labeltargetver"));
                 Assert.Equal(Str(version), Text(dfu, "labelCurFWver"));
                 Assert.True(Visible(dfu, "labelCurFWver"));

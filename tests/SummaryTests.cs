@@ -12,9 +12,7 @@ public class SummaryTests
     /// </summary>
     static FormSummary SkipToSummary(Wizard wizard)
     {
-        Click(wizard.Page<FormWelcome>(), "buttonNext");
-        ConectAtherisMS connect = wizard.Page<ConectAtherisMS>();
-        Connected(connect);
+        ConectAtherisMS connect = wizard.ToMousePage();
         Assert.Equal(ES_CONTINUOUS | ES_SYSTEM_REQUIRED | ES_DISPLAY_REQUIRED, SleepState());
         Click(connect, "buttonCancel");
         return wizard.Page<FormSummary>();
@@ -38,14 +36,11 @@ public class SummaryTests
     [Fact]
     public void SummaryNamesTheUpdatedMouseByItsPid()
     {
-        Common.resfile = Package("MousePID", "0248");
-        try
+        WithPackage(new object[] { "MousePID", "0248" }, () =>
         {
             using (Wizard wizard = new Wizard("mouse_pid=0248"))
             {
-                Click(wizard.Page<FormWelcome>(), "buttonNext");
-                ConectAtherisMS connect = wizard.Page<ConectAtherisMS>();
-                Connected(connect);
+                ConectAtherisMS connect = wizard.ToMousePage();
                 Common.MousePass = true;
                 Click(connect, "buttonCancel");
                 FormSummary summary = wizard.Page<FormSummary>();
@@ -53,11 +48,7 @@ public class SummaryTests
                 Assert.Equal(Str("protypekbname"), Text(summary, "labeldev1"));
                 Assert.False(Visible(summary, "labeldev2"));
             }
-        }
-        finally
-        {
-            Common.resfile = "AtherisFW.resources";
-        }
+        });
     }
 
     [Fact]

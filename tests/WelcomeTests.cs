@@ -61,8 +61,7 @@ public class WelcomeTests
     [Fact]
     public void WelcomeGivesTheKeyboardNotesForItsPid()
     {
-        Common.resfile = Package("MousePID", "0248");
-        try
+        WithPackage(new object[] { "MousePID", "0248" }, () =>
         {
             using (Wizard wizard = new Wizard())
             {
@@ -73,11 +72,7 @@ public class WelcomeTests
                 Assert.False(Visible(welcome, "labelNote3"));
                 Assert.False(Visible(welcome, "labelNote4"));
             }
-        }
-        finally
-        {
-            Common.resfile = "AtherisFW.resources";
-        }
+        });
     }
 
     [Fact]
@@ -101,8 +96,7 @@ public class WelcomeTests
     {
         using (Wizard wizard = new Wizard())
         {
-            Click(wizard.Page<FormWelcome>(), "buttonNext");
-            Connected(wizard.Page<ConectAtherisMS>());
+            wizard.ToMousePage();
             Assert.Equal("", wizard.HostValue("services"));
         }
     }

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -34,6 +35,12 @@ sealed class Wizard : IDisposable
     {
         // Mono keeps the registry in files; the tests use their own.
         Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Path.GetTempPath(), "fwu-registry"));
+        // xunit's test domain names its base folder without the closing separator that a
+        // program's has, so UpdateInfo unpacks the images beside the folder; links there lead
+        // them into it, where the pages read them.
+        string folder = AppDomain.CurrentDomain.BaseDirectory;
+        foreach (string image in new[] { Common.strinitpktname, Common.strfwname })
+            Process.Start("ln", "-sf " + Path.Combine(folder, image) + " " + folder + image).WaitForExit();
         Thread ui = new Thread(() =>
         {
             foreach (Action run in runs.GetConsumingEnumerable())
@@ -94,6 +101,12 @@ sealed class Wizard : IDisposable
         return name;
     }
 
+    public static object Shipped(string key)
+    {
+        using (ResourceReader reader = new ResourceReader("AtherisFW.resources"))
+            return reader.Cast<DictionaryEntry>().First(entry => (string)entry.Key == key).Value;
+    }
+
     public static string Str(string name)
     {
         return new ResourceManager("AtherisCustomerFWU.ResourceStr", typeof(Common).Assembly).GetString(name);
@@ -137,26 +150,17 @@ sealed class Wizard : IDisposable
 
     /// <summary>
     /// The text of the message box the program shows, after pressing one of its buttons
-    /// ("OkClick", "RetryClick", "CancelClick": Mono's message box form, which is not among the
-    /// open forms; its modal loop runs what the page's thread is handed).
+    /// ("RetryClick", "CancelClick": Mono's message box form).
     /// </summary>
     public static string Answer(string button)
     {
-        string text = null;
-        WaitUntil(() =>
+        Form box = null;
+        WaitUntil(() => (box = Forms().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible)) != null);
+        return On(box, () =>
         {
-            loop.Send(state =>
-            {
-                Form box = Form.ActiveForm;
-                if (box != null && box.GetType().Name == "MessageBoxForm")
-                {
-                    text = (string)Get(box, "msgbox_text");
-                    box.BeginInvoke(new Action(() => box.GetType().GetMethod(button, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { null, EventArgs.Empty })));
-                }
-            }, null);
-            return text != null;
+            box.BeginInvoke(new Action(() => box.GetType().GetMethod(button, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { null, EventArgs.Empty })));
+            return (string)Get(box, "msgbox_text");
         });
-        return text;
     }
 
     public static object Get(object owner, string field)
@@ -212,6 +216,44 @@ sealed class Wizard : IDisposable
     public static void Connected(ConectAtherisMS page)
     {
         WaitUntil(() => Enabled(page, "buttonNext"));
+    }
+
+    public ConectAtherisMS ToMousePage()
+    {
+        Click(Page<FormWelcome>(), "buttonNext");
+        ConectAtherisMS connect = Page<ConectAtherisMS>();
+        Connected(connect);
+        return connect;
+    }
+
+    public ConectDFUMS ToDfuPage()
+    {
+        Click(ToMousePage(), "buttonNext");
+        return Page<ConectDFUMS>();
+    }
+
+    /// <summary>
+    /// Waits until the DFU page's worker has ended its search, which enables Next.
+    /// </summary>
+    public static void Searched(ConectDFUMS page)
+    {
+        WaitUntil(() => Enabled(page, "buttonNext"));
+    }
+
+    /// <summary>
+    /// Runs with a changed copy of the package (see Package).
+    /// </summary>
+    public static void WithPackage(object[] changes, Action run)
+    {
+        Common.resfile = Package(changes);
+        try
+        {
+            run();
+        }
+        finally
+        {
+            Common.resfile = "AtherisFW.resources";
+        }
     }
 
     public bool Ended(int seconds = 20)

@@ -1,0 +1,162 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using AtherisCustomerFWU;
+using Windows.Devices.Bluetooth.GenericAttributeProfile;
+using Windows.Security.Cryptography;
+using Xunit;
+using static Wizard;
+
+public class UpdateTests
+{
+    static MouseUpdate ToUpdatePage(Wizard wizard)
+    {
+        ConectDFUMS dfu = wizard.ToDfuPage();
+        Searched(dfu);
+        Click(dfu, "buttonNext");
+        return wizard.Page<MouseUpdate>();
+    }
+
+    /// <summary>
+    /// Waits until the version check that follows an update has passed.
+    /// </summary>
+    static void Updated(MouseUpdate update)
+    {
+        WaitUntil(() => Text(update, "buttonUpdate") == Str("next"), 60);
+        Assert.Equal(Str("updatesuccessful"), Text(update, "labelUpdateSucess"));
+        Assert.True(Visible(update, "labelUpdateSucess"));
+    }
+
+    [Fact]
+    public void UpdatePageShowsBothVersionsOfAnOlderMouseAndSkipGoesToTheSummary()
+    {
+        using (Wizard wizard = new Wizard())
+        {
+            MouseUpdate update = ToUpdatePage(wizard);
+            WaitUntil(() => Text(update, "labelCurFWver") == Str("mousever") + "1.00.05");
+            Assert.Equal(Str("newver") + "1.02.03", Text(update, "labeltargetver"));
+            Assert.Equal(Str("update"), Text(update, "buttonUpdate"));
+            Assert.True(Enabled(update, "buttonUpdate"));
+            Click(update, "buttonCancel");
+            wizard.Page<FormSummary>();
+        }
+    }
+
+    [Fact]
+    public void UpdatePageOfAMouseWithThePackagesVersionShowsSuccess()
+    {
+        using (Wizard wizard = new Wizard("mouse_version=1.02.03"))
+        {
+            Updated(ToUpdatePage(wizard));
+        }
+    }
+
+    [Fact]
+    public void UpdateSendsTheFirmwareAndTheSummaryNamesTheMouse()
+    {
+        using (Wizard wizard = new Wizard())
+        {
+            MouseUpdate update = ToUpdatePage(wizard);
+            WaitUntil(() => Text(update, "labelCurFWver") == Str("mousever") + "1.00.05");
+            Click(update, "buttonUpdate");
+            HashSet<string> progress = new HashSet<string>();
+            WaitUntil(() => progress.Add(Text(update, "labelUpdateprogress")) && false || Text(update, "buttonUpdate") == Str("next"), 60);
+            Updated(update);
+            Assert.Contains("100%", progress);
+            Assert.True(progress.Count(p => p.EndsWith("%") && p != "100%") > 1);
+            Assert.Equal("1.02.03", wizard.HostValue("mouse_version"));
+            Click(update, "buttonUpdate");
+            FormSummary summary = wizard.Page<FormSummary>();
+            Assert.Equal(Str("Atherismouse"), Text(summary, "labeldev1"));
+        }
+    }
+
+    /// <summary>
+    /// A firmware of exactly two 4096-byte objects: the last object is a whole one.
+    /// </summary>
+    [Fact]
+    public void UpdateOfAFirmwareThatFillsItsLastObjectSucceeds()
+    {
+        byte[] firmware = new byte[8192];
+        new Random(8192).NextBytes(firmware);
+        Crc32 crc = new Crc32();
+        crc.AddData(firmware);
+        byte[] init = new byte[] { 1, 2, 3 }.Concat(BitConverter.GetBytes(firmware.Length)).Concat(BitConverter.GetBytes(crc.FinishedValue)).ToArray();
+        WithPackage(new object[] { "FWPKTData", firmware, "FWPKTDataLen", "8192", "InitPKTData", init }, () =>
+        {
+            using (Wizard wizard = new Wizard())
+            {
+                MouseUpdate update = ToUpdatePage(wizard);
+                WaitUntil(() => Text(update, "labelCurFWver") == Str("mousever") + "1.00.05");
+                Click(update, "buttonUpdate");
+                Updated(update);
+            }
+        });
+    }
+
+    /// <summary>
+    /// A package whose firmware does not match its init packet: the mouse answers 0xF9 each
+    /// time, the page starts over Common.MSUnReach times and then asks.
+    /// </summary>
+    [Fact]
+    public void UpdateOfARejectedFirmwareStartsOverThenCancelShowsTheFailure()
+    {
+        byte[] firmware = (byte[])Shipped("FWPKTData");
+        firmware[100] ^= 0xFF;
+        WithPackage(new object[] { "FWPKTData", firmware }, () =>
+        {
+            using (Wizard wizard = new Wizard())
+            {
+                MouseUpdate update = ToUpdatePage(wizard);
+                WaitUntil(() => Text(update, "labelCurFWver") == Str("mousever") + "1.00.05");
+                int rejected = 0;
+                Common.dfuctlCharacteristic.ValueChanged += (GattCharacteristic sender, GattValueChangedEventArgs args) =>
+                {
+                    byte[] data;
+                    CryptographicBuffer.CopyToByteArray(args.CharacteristicValue, out data);
+                    if (data[3] == 0xF9)
+                        rejected++;
+                };
+                Click(update, "buttonUpdate");
+                Assert.Equal(Str("mousefail"), Answer("CancelClick"));
+                Assert.Equal(Common.MSUnReach + 1, rejected);
+                WaitUntil(() => Text(update, "labelUpdateInfor") == Str("updatefail"));
+                Assert.True(Enabled(update, "buttonCancel"));
+                Assert.False(Enabled(update, "buttonUpdate"));
+                Assert.Equal("1.00.05", wizard.HostValue("mouse_version"));
+            }
+        });
+    }
+
+    /// <summary>
+    /// Retry leaves for the DFU page; on Windows 8.1 through the page that removes the DFU
+    /// device, which here is the same page.
+    /// </summary>
+    [Fact]
+    public void UpdateRetryAfterARejectedFirmwareGoesBackToTheDfuPage()
+    {
+        byte[] firmware = (byte[])Shipped("FWPKTData");
+        firmware[100] ^= 0xFF;
+        int retries = Common.MSUnReach;
+        Common.MSUnReach = 0;
+        try
+        {
+            WithPackage(new object[] { "FWPKTData", firmware }, () =>
+            {
+                using (Wizard wizard = new Wizard("windows=6.3"))
+                {
+                    MouseUpdate update = ToUpdatePage(wizard);
+                    WaitUntil(() => Text(update, "labelCurFWver") == Str("mousever") + "1.00.05");
+                    Click(update, "buttonUpdate");
+                    Answer("RetryClick");
+                    Searched(wizard.Page<ConectDFUMS>());
+                }
+            });
+        }
+        finally
+        {
+            Common.MSUnReach = retries;
+        }
+    }
+}
