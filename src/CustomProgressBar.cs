@@ -18,7 +18,7 @@ namespace CustomProgressBar
 
         public CustomProgressBar()
         {
-            SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.OptimizedDoubleBuffer, true);
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
         }
 
         public int Value

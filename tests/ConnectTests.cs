@@ -1,6 +1,4 @@
 using System;
-using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using AtherisCustomerFWU;
 using Xunit;
@@ -11,25 +9,12 @@ public class ConnectTests
     const ulong MouseAddress = 0xc4f1a2b3d5e6;
 
     [Fact]
-    public void ConnectMouseKeepsItsDfuAddressAndNextOpensTheDfuPage()
-    {
-        using (Wizard wizard = new Wizard())
-        {
-            ConectAtherisMS connect = wizard.ToMousePage();
-            Assert.Equal(MouseAddress + 1, Common.GetDFUMac());
-            Assert.True(Common.mouseconn);
-            Click(connect, "buttonNext");
-            Searched(wizard.Page<ConectDFUMS>());
-        }
-    }
-
-    [Fact]
     public void ConnectMouseSettingsLinkRunsTheBluetoothApplet()
     {
         using (Wizard wizard = new Wizard())
         {
             ConectAtherisMS connect = wizard.ToMousePage();
-            File.WriteAllLines(wizard.Host, File.ReadAllLines(wizard.Host).Select(l => l == "bluetooth_on=1" ? "bluetooth_on=0" : l));
+            wizard.SetHost("bluetooth_on=0");
             Raise(connect, "linkLabelopenbtsetting_LinkClicked");
             WaitUntil(() => wizard.HostValue("bluetooth_on") == "1");
         }
@@ -58,12 +43,18 @@ public class ConnectTests
         });
     }
 
+    /// <summary>
+    /// The mouse page keeps the mouse's address + 1, and the DFU page finds the DFU service
+    /// there.
+    /// </summary>
     [Fact]
-    public void ConnectDfuFindsTheDfuServiceAndNextOpensTheUpdatePage()
+    public void ConnectMouseAndItsDfuModeLeadToTheUpdatePage()
     {
         using (Wizard wizard = new Wizard())
         {
             ConectDFUMS dfu = wizard.ToDfuPage();
+            Assert.True(Common.mouseconn);
+            Assert.Equal(MouseAddress + 1, Common.GetDFUMac());
             Searched(dfu);
             Assert.True(Common.dfuconn);
             Assert.NotNull(Common.dfuctlCharacteristic);
@@ -84,8 +75,7 @@ public class ConnectTests
         using (Wizard wizard = new Wizard())
         {
             ConectAtherisMS connect = wizard.ToMousePage();
-            string key = change.Split('=')[0];
-            File.WriteAllLines(wizard.Host, File.ReadAllLines(wizard.Host).Select(l => l.StartsWith(key + "=") ? change : l));
+            wizard.SetHost(change);
             Click(connect, "buttonNext");
             ConectDFUMS dfu = wizard.Page<ConectDFUMS>();
             Searched(dfu);

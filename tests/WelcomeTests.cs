@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using AtherisCustomerFWU;
 using Xunit;
 using static Wizard;
@@ -14,11 +15,14 @@ public class WelcomeTests
         }
     }
 
+    /// <summary>
+    /// Only the settings words of the Bluetooth-off note are a link.
+    /// </summary>
     [Theory]
-    [InlineData("windows=6.1", "win8later", null)]
-    [InlineData("bluetooth=0", "noBT", "UsePCwithBTv4")]
-    [InlineData("bluetooth_on=0", "enableBT", "enableBT1")]
-    public void WelcomeKeepsNextOffUntilWindowsAndBluetoothAreReady(string host, string note, string link)
+    [InlineData("windows=6.1", "win8later", null, null)]
+    [InlineData("bluetooth=0", "noBT", "UsePCwithBTv4", "")]
+    [InlineData("bluetooth_on=0", "enableBT", "enableBT1", "windowsettingstr")]
+    public void WelcomeKeepsNextOffUntilWindowsAndBluetoothAreReady(string host, string note, string link, string linked)
     {
         using (Wizard wizard = new Wizard(host))
         {
@@ -26,20 +30,13 @@ public class WelcomeTests
             Assert.Equal(Str(note), Text(welcome, "labelPleaseNote"));
             Assert.Equal(link != null, Visible(welcome, "linkLabelNote1"));
             if (link != null)
+            {
                 Assert.Equal(Str(link), Text(welcome, "linkLabelNote1"));
+                LinkArea area = On(welcome, () => ((LinkLabel)Control(welcome, "linkLabelNote1")).LinkArea);
+                Assert.Equal(linked == "" ? "" : Str(linked), Str(link).Substring(area.Start, area.Length));
+            }
             Assert.False(Visible(welcome, "labelNote2"));
             Assert.False(Enabled(welcome, "buttonNext"));
-        }
-    }
-
-    [Fact]
-    public void WelcomeLinksOnlyTheSettingsWordsWhenBluetoothIsOff()
-    {
-        using (Wizard wizard = new Wizard("bluetooth_on=0"))
-        {
-            FormWelcome welcome = wizard.Page<FormWelcome>();
-            System.Windows.Forms.LinkArea area = On(welcome, () => ((System.Windows.Forms.LinkLabel)Control(welcome, "linkLabelNote1")).LinkArea);
-            Assert.Equal(Str("windowsettingstr"), Str("enableBT1").Substring(area.Start, area.Length));
         }
     }
 

@@ -57,13 +57,9 @@ sealed class Wizard : IDisposable
     public Wizard(params string[] host)
     {
         Assert.Null(stuck);
-        List<string> lines = File.ReadAllLines("host.ini").ToList();
+        File.Copy("host.ini", Host, true);
         foreach (string change in host)
-        {
-            int i = lines.FindIndex(l => l.Split('=')[0] == change.Split('=')[0]);
-            lines[i] = change;
-        }
-        File.WriteAllLines(Host, lines);
+            SetHost(change);
         Environment.SetEnvironmentVariable("FWU_HOST", Host);
         Environment.SetEnvironmentVariable("PATH", Environment.CurrentDirectory + ":" + Environment.GetEnvironmentVariable("PATH"));
         Common.mouseconn = Common.dfuexist = Common.dfuconn = Common.MousePass = false;
@@ -115,6 +111,15 @@ sealed class Wizard : IDisposable
     public static uint SleepState()
     {
         return SetThreadExecutionState(0);
+    }
+
+    /// <summary>
+    /// Changes one key=value line of the host file, as the PC or the mouse would.
+    /// </summary>
+    public void SetHost(string change)
+    {
+        string key = change.Split('=')[0] + "=";
+        File.WriteAllLines(Host, File.ReadAllLines(Host).Select(l => l.StartsWith(key) ? change : l).ToArray());
     }
 
     public string HostValue(string key)
