@@ -35,6 +35,8 @@ sealed class Wizard : IDisposable
     {
         // Mono keeps the registry in files; the tests use their own.
         Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Path.GetTempPath(), "fwu-registry"));
+        // bthprops.cpl is copied beside the tests.
+        Environment.SetEnvironmentVariable("PATH", Environment.CurrentDirectory + ":" + Environment.GetEnvironmentVariable("PATH"));
         // xunit's test domain names its base folder without the closing separator that a
         // program's has, so UpdateInfo unpacks the images beside the folder; links there lead
         // them into it, where the pages read them.
@@ -61,7 +63,6 @@ sealed class Wizard : IDisposable
         foreach (string change in host)
             SetHost(change);
         Environment.SetEnvironmentVariable("FWU_HOST", Host);
-        Environment.SetEnvironmentVariable("PATH", Environment.CurrentDirectory + ":" + Environment.GetEnvironmentVariable("PATH"));
         Common.mouseconn = Common.dfuexist = Common.dfuconn = Common.MousePass = false;
         Common.NextPage = PageIndex.WelcomePage;
         earlier = Forms().ToList();
