@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using AtherisCustomerFWU;
 using Windows.Devices.Bluetooth.GenericAttributeProfile;
@@ -19,6 +18,24 @@ public class UpdateTests
     }
 
     /// <summary>
+    /// Waits until the page has shown the version the older mouse answered.
+    /// </summary>
+    static void Asked(MouseUpdate update)
+    {
+        WaitUntil(() => Text(update, "labelCurFWver") == Str("mousever") + "1.00.05");
+    }
+
+    /// <summary>
+    /// The shipped firmware with one byte changed: it no longer matches its init packet.
+    /// </summary>
+    static byte[] RejectedFirmware()
+    {
+        byte[] firmware = (byte[])Shipped("FWPKTData");
+        firmware[100] ^= 0xFF;
+        return firmware;
+    }
+
+    /// <summary>
     /// Waits until the version check that follows an update has passed.
     /// </summary>
     static void Updated(MouseUpdate update)
@@ -34,7 +51,7 @@ public class UpdateTests
         using (Wizard wizard = new Wizard())
         {
             MouseUpdate update = ToUpdatePage(wizard);
-            WaitUntil(() => Text(update, "labelCurFWver") == Str("mousever") + "1.00.05");
+            Asked(update);
             Assert.Equal(Str("newver") + "1.02.03", Text(update, "labeltargetver"));
             Assert.Equal(Str("update"), Text(update, "buttonUpdate"));
             Assert.True(Enabled(update, "buttonUpdate"));
@@ -58,7 +75,7 @@ public class UpdateTests
         using (Wizard wizard = new Wizard())
         {
             MouseUpdate update = ToUpdatePage(wizard);
-            WaitUntil(() => Text(update, "labelCurFWver") == Str("mousever") + "1.00.05");
+            Asked(update);
             Click(update, "buttonUpdate");
             HashSet<string> progress = new HashSet<string>();
             WaitUntil(() => progress.Add(Text(update, "labelUpdateprogress")) && false || Text(update, "buttonUpdate") == Str("next"), 60);
@@ -88,7 +105,7 @@ public class UpdateTests
             using (Wizard wizard = new Wizard())
             {
                 MouseUpdate update = ToUpdatePage(wizard);
-                WaitUntil(() => Text(update, "labelCurFWver") == Str("mousever") + "1.00.05");
+                Asked(update);
                 Click(update, "buttonUpdate");
                 Updated(update);
             }
@@ -102,14 +119,12 @@ public class UpdateTests
     [Fact]
     public void UpdateOfARejectedFirmwareStartsOverThenCancelShowsTheFailure()
     {
-        byte[] firmware = (byte[])Shipped("FWPKTData");
-        firmware[100] ^= 0xFF;
-        WithPackage(new object[] { "FWPKTData", firmware }, () =>
+        WithPackage(new object[] { "FWPKTData", RejectedFirmware() }, () =>
         {
             using (Wizard wizard = new Wizard())
             {
                 MouseUpdate update = ToUpdatePage(wizard);
-                WaitUntil(() => Text(update, "labelCurFWver") == Str("mousever") + "1.00.05");
+                Asked(update);
                 int rejected = 0;
                 Common.dfuctlCharacteristic.ValueChanged += (GattCharacteristic sender, GattValueChangedEventArgs args) =>
                 {
@@ -136,18 +151,16 @@ public class UpdateTests
     [Fact]
     public void UpdateRetryAfterARejectedFirmwareGoesBackToTheDfuPage()
     {
-        byte[] firmware = (byte[])Shipped("FWPKTData");
-        firmware[100] ^= 0xFF;
         int retries = Common.MSUnReach;
         Common.MSUnReach = 0;
         try
         {
-            WithPackage(new object[] { "FWPKTData", firmware }, () =>
+            WithPackage(new object[] { "FWPKTData", RejectedFirmware() }, () =>
             {
                 using (Wizard wizard = new Wizard("windows=6.3"))
                 {
                     MouseUpdate update = ToUpdatePage(wizard);
-                    WaitUntil(() => Text(update, "labelCurFWver") == Str("mousever") + "1.00.05");
+                    Asked(update);
                     Click(update, "buttonUpdate");
                     Answer("RetryClick");
                     Searched(wizard.Page<ConectDFUMS>());

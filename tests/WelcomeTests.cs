@@ -5,16 +5,6 @@ using static Wizard;
 
 public class WelcomeTests
 {
-    [Fact]
-    public void StartOpensWelcomeWithTheProductNameInItsHeader()
-    {
-        using (Wizard wizard = new Wizard())
-        {
-            FormWelcome welcome = wizard.Page<FormWelcome>();
-            Assert.Equal("IXTELIN ATHERIS FIRMWARE UPDATER", Text(welcome, "labelHeader"));
-        }
-    }
-
     /// <summary>
     /// Only the settings words of the Bluetooth-off note are a link.
     /// </summary>
@@ -41,11 +31,12 @@ public class WelcomeTests
     }
 
     [Fact]
-    public void WelcomeNamesTheProductInItsFourNotesWhenReady()
+    public void StartOpensWelcomeNamingTheProductInItsHeaderAndFourNotes()
     {
         using (Wizard wizard = new Wizard())
         {
             FormWelcome welcome = wizard.Page<FormWelcome>();
+            Assert.Equal("IXTELIN ATHERIS FIRMWARE UPDATER", Text(welcome, "labelHeader"));
             Assert.Equal(Str("welcomenote"), Text(welcome, "labelPleaseNote"));
             Assert.Equal(string.Format(Str("ConnectAnotherMouse"), "Ixtelin Atheris"), Text(welcome, "linkLabelNote1"));
             Assert.Equal(string.Format(Str("ConnectAnotherMouse1"), "Ixtelin Atheris"), Text(welcome, "labelNote2"));
