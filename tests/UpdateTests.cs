@@ -78,7 +78,11 @@ public class UpdateTests
             Asked(update);
             Click(update, "buttonUpdate");
             HashSet<string> progress = new HashSet<string>();
-            WaitUntil(() => progress.Add(Text(update, "labelUpdateprogress")) && false || Text(update, "buttonUpdate") == Str("next"), 60);
+            WaitUntil(() =>
+            {
+                progress.Add(Text(update, "labelUpdateprogress"));
+                return Text(update, "buttonUpdate") == Str("next");
+            }, 60);
             Updated(update);
             Assert.Contains("100%", progress);
             Assert.True(progress.Count(p => p.EndsWith("%") && p != "100%") > 1);
