@@ -140,8 +140,8 @@ public class UpdateTests
                 Click(update, "buttonUpdate");
                 Assert.Equal(Str("mousefail"), Answer("CancelClick"));
                 Assert.Equal(Common.MSUnReach + 1, rejected);
-                WaitUntil(() => Text(update, "labelUpdateInfor") == Str("updatefail"));
-                Assert.True(Enabled(update, "buttonCancel"));
+                // The page sets the text and then enables Skip, each through its own Invoke.
+                WaitUntil(() => Text(update, "labelUpdateInfor") == Str("updatefail") && Enabled(update, "buttonCancel"));
                 Assert.False(Enabled(update, "buttonUpdate"));
                 Assert.Equal("1.00.05", wizard.HostValue("mouse_version"));
             }
