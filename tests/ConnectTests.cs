@@ -56,7 +56,8 @@ public class ConnectTests
             Assert.True(Common.mouseconn);
             Assert.Equal(MouseAddress + 1, Common.GetDFUMac());
             Searched(dfu);
-            Assert.True(Common.dfuconn);
+            // The worker enables Next through Invoke and then marks the connection.
+            WaitUntil(() => Common.dfuconn);
             Assert.NotNull(Common.dfuctlCharacteristic);
             Click(dfu, "buttonNext");
             wizard.Page<MouseUpdate>();
