@@ -100,9 +100,9 @@ namespace AtherisCustomerFWU
         /// </summary>
         public static void SetCtrText(Control ctrl, string text, Color color)
         {
-            if (ctrl.InvokeRequired)
+            if ((ctrl.FindForm() ?? ctrl).InvokeRequired)
             {
-                ctrl.Invoke(new Action<Control, string, Color>(SetCtrText), ctrl, text, color);
+                (ctrl.FindForm() ?? ctrl).Invoke(new Action<Control, string, Color>(SetCtrText), ctrl, text, color);
                 return;
             }
             ctrl.Text = text;
@@ -112,9 +112,9 @@ namespace AtherisCustomerFWU
 
         public static void SetControlVisiable(Control ctrl, bool visible)
         {
-            if (ctrl.InvokeRequired)
+            if ((ctrl.FindForm() ?? ctrl).InvokeRequired)
             {
-                ctrl.Invoke(new Action<Control, bool>(SetControlVisiable), ctrl, visible);
+                (ctrl.FindForm() ?? ctrl).Invoke(new Action<Control, bool>(SetControlVisiable), ctrl, visible);
                 return;
             }
             ctrl.Visible = visible;
@@ -122,9 +122,9 @@ namespace AtherisCustomerFWU
 
         public static void SetProgressValue(CustomProgressBar.CustomProgressBar bar, int value)
         {
-            if (bar.InvokeRequired)
+            if ((bar.FindForm() ?? (Control)bar).InvokeRequired)
             {
-                bar.Invoke(new Action<CustomProgressBar.CustomProgressBar, int>(SetProgressValue), bar, value);
+                (bar.FindForm() ?? (Control)bar).Invoke(new Action<CustomProgressBar.CustomProgressBar, int>(SetProgressValue), bar, value);
                 return;
             }
             bar.Value = value;

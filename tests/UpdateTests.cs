@@ -43,6 +43,7 @@ public class UpdateTests
         WaitUntil(() => Text(update, "buttonUpdate") == Str("next"), 60);
         Assert.Equal(Str("updatesuccessful"), Text(update, "labelUpdateSucess"));
         Assert.True(Visible(update, "labelUpdateSucess"));
+        WaitUntil(() => Drawn(update, "labelUpdateSucess", Common.greendarktheme), 5);
     }
 
     [Fact]
@@ -57,6 +58,28 @@ public class UpdateTests
             Assert.True(Enabled(update, "buttonUpdate"));
             Click(update, "buttonCancel");
             wizard.Page<FormSummary>();
+        }
+    }
+
+    /// <summary>
+    /// Skip before the mouse has answered the version request: the page's timer for the answer
+    /// still fires on a later page, on labels whose page is gone.
+    /// </summary>
+    [Fact]
+    public void SkipBeforeTheVersionAnswerLeavesTheLaterPagesRunning()
+    {
+        using (Wizard wizard = new Wizard())
+        {
+            MouseUpdate update = ToUpdatePage(wizard);
+            Click(update, "buttonCancel");
+            FormSummary summary = wizard.Page<FormSummary>();
+            System.Windows.Forms.Timer timer = (System.Windows.Forms.Timer)Get(update, "timerCheckVer");
+            WaitUntil(() => timer.Enabled);
+            // Mono lets a timer started off the page's thread fire once another page is shown.
+            Click(summary, "myButtonstartagain");
+            FormWelcome welcome = wizard.Page<FormWelcome>();
+            WaitUntil(() => !timer.Enabled);
+            Assert.True(On(welcome, () => welcome.Visible));
         }
     }
 

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -199,6 +200,33 @@ sealed class Wizard : IDisposable
     public static bool Visible(Form page, string control)
     {
         return On(page, () => Control(page, control).Visible);
+    }
+
+    /// <summary>
+    /// Whether the screen shows the colour where the control lies: a property set on a control
+    /// is no proof that Mono paints it.
+    /// </summary>
+    public static bool Drawn(Form page, string control, Color color)
+    {
+        Rectangle area = On(page, () => Control(page, control).RectangleToScreen(Control(page, control).ClientRectangle));
+        using (Bitmap shot = new Bitmap(area.Width, area.Height))
+        {
+            using (Graphics graphics = Graphics.FromImage(shot))
+            {
+                graphics.CopyFromScreen(area.Location, Point.Empty, area.Size);
+            }
+            for (int x = 0; x < area.Width; x++)
+            {
+                for (int y = 0; y < area.Height; y++)
+                {
+                    if (shot.GetPixel(x, y).ToArgb() == color.ToArgb())
+                    {
+                        return true;
+                    }
+                }
+            }
+        }
+        return false;
     }
 
     public static void Click(Form page, string button)
