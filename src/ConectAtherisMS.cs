@@ -201,9 +201,9 @@ namespace AtherisCustomerFWU
         /// </summary>
         async private void backgroundWorkerCheckMSconn_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            // Polls about every 100 ms. It stops only once a matching device has finished the
-            // notify and start-command sequence.
-            while (true)
+            // Polls about every 100 ms. It stops once a matching device has finished the notify
+            // and start-command sequence, or once the page has closed.
+            while (!backgroundWorkerCheckMSconn.CancellationPending)
             {
                 var collection = await DeviceInformation.FindAllAsync(GattDeviceService.GetDeviceSelectorFromUuid(Common.razerserviceguid), null);
                 if (collection.Count > 0)
@@ -249,13 +249,16 @@ namespace AtherisCustomerFWU
                                         byte[] bytes = new byte[8] { 0, 0, 0, 0, 0, 0x81, 0, 0 };
                                         writer.WriteBytes(bytes);
                                         // Written with response, so the await finishes only once
-                                        // the device acknowledges the write.
-                                        await Common.wrCharacteristic.WriteValueAsync(writer.DetachBuffer(), GattWriteOption.WriteWithResponse);
-                                        EnableMyButton(buttonNext, true, Properties.Resources.button_update_normal);
-                                        Common.mouseconn = true;
-                                        // This break only leaves the foreach; the while loop ends
-                                        // through the mouseconn check below.
-                                        break;
+                                        // the device acknowledges the write. A rejected write
+                                        // leaves the search going.
+                                        if (GattCommunicationStatus.Success == await Common.wrCharacteristic.WriteValueAsync(writer.DetachBuffer(), GattWriteOption.WriteWithResponse))
+                                        {
+                                            EnableMyButton(buttonNext, true, Properties.Resources.button_update_normal);
+                                            Common.mouseconn = true;
+                                            // This break only leaves the foreach; the while loop
+                                            // ends through the mouseconn check below.
+                                            break;
+                                        }
                                     }
                                     else
                                     {
@@ -288,17 +291,20 @@ namespace AtherisCustomerFWU
                 Thread.Sleep(100);
                 collection = null;
 
-            }//while (true)
+            }//while
         }
 
         private void linkLabelopenbtsetting_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             // Opens the Control Panel Bluetooth applet.
+            if (btpair != null)
+                btpair.Dispose();
             btpair = Process.Start(@"bthprops.cpl");
         }
 
         private void ConectAtherisMS_FormClosed(object sender, FormClosedEventArgs e)
         {
+            backgroundWorkerCheckMSconn.CancelAsync();
         }
 
         private void ConectAtherisMS_Shown(object sender, EventArgs e)
@@ -449,6 +455,7 @@ namespace AtherisCustomerFWU
             // 
             // backgroundWorkerCheckMSconn
             // 
+            this.backgroundWorkerCheckMSconn.WorkerSupportsCancellation = true;
             this.backgroundWorkerCheckMSconn.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerCheckMSconn_DoWork);
             // 
             // linkLabelopenbtsetting

@@ -127,6 +127,7 @@ namespace AtherisCustomerFWU
             // 
             // backgroundWorkerCheckconnectdfu
             // 
+            this.backgroundWorkerCheckconnectdfu.WorkerSupportsCancellation = true;
             this.backgroundWorkerCheckconnectdfu.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerCheckconnectdfu_DoWork);
             // 
             // buttonNext

@@ -181,17 +181,19 @@ namespace AtherisCustomerFWU
         }
 
         /// <summary>
-        /// The loop ends either once the control characteristic accepts Notify (dfuconn true) or
-        /// once no device advertises the service (dfuexist false). In both cases Next ends up
-        /// enabled. While a matching device exists but will not connect, the loop keeps retrying.
+        /// The loop ends once the control characteristic accepts Notify (dfuconn true), once no
+        /// device at the expected address advertises the service (dfuexist false), or once the
+        /// page has closed. In the first two cases Next ends up enabled. While a matching device
+        /// exists but will not connect, the loop keeps retrying.
         /// </summary>
         private async void backgroundWorkerCheckconnectdfu_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            while (true)
+            while (!backgroundWorkerCheckconnectdfu.CancellationPending)
             {
                 // Everything is reset on every pass. A service left over from an earlier pass is
                 // disposed before its references are cleared.
                 Common.dfuconn = false;
+                Common.dfuexist = false;
                 // check dfu exist and then close service at first
                 if (Common.DfuService != null)
                 {
@@ -217,8 +219,8 @@ namespace AtherisCustomerFWU
                         // 12 hex characters before it.
                         ptrmacstr = deviceid.IndexOf('#', deviceid.IndexOf("{0000fe59-0000-1000-8000-00805f9b34fb}")) - 12;
 
-                        // If services are found but none matches GetDFUMac(), dfuexist keeps
-                        // whatever value it had before this pass.
+                        // If services are found but none matches GetDFUMac(), dfuexist stays
+                        // false.
                         if (Common.GetDFUMac() == Convert.ToUInt64(deviceid.Substring(ptrmacstr, 12), 16))
                         {
                             // This is set before the connection is tried, so a matching device
@@ -304,6 +306,7 @@ namespace AtherisCustomerFWU
 
         private void ConectDFUMS_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
         {
+            backgroundWorkerCheckconnectdfu.CancelAsync();
         }
 
         private void ConectDFUMS_Shown(object sender, System.EventArgs e)

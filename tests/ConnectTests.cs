@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Windows.Forms;
 using AtherisCustomerFWU;
 using Xunit;
@@ -83,6 +84,25 @@ public class ConnectTests
             Assert.False(Common.dfuexist);
             Click(dfu, "buttonNext");
             Searched(wizard.Page<ConectDFUMS>());
+        }
+    }
+
+    /// <summary>
+    /// Skip before the mouse is found ends the search, so a mouse that turns up later is not
+    /// connected by a page that is gone.
+    /// </summary>
+    [Fact]
+    public void ConnectMouseSkipBeforeTheMouseIsFoundEndsTheSearch()
+    {
+        using (Wizard wizard = new Wizard("mouse_pid=0000"))
+        {
+            Common.SetDFUMac(0);
+            Click(wizard.Page<FormWelcome>(), "buttonNext");
+            Click(wizard.Page<ConectAtherisMS>(), "buttonCancel");
+            wizard.Page<FormSummary>();
+            wizard.SetHost("mouse_pid=0063");
+            Thread.Sleep(3000);
+            Assert.Equal(0UL, Common.GetDFUMac());
         }
     }
 

@@ -245,7 +245,7 @@ sealed class Wizard : IDisposable
 
     /// <summary>
     /// Waits until the mouse connection page has found the mouse: its worker keeps searching
-    /// until then, also after the page has closed.
+    /// until then, or until the page has closed.
     /// </summary>
     public static void Connected(ConectAtherisMS page)
     {
