@@ -184,6 +184,8 @@ namespace AtherisCustomerFWU
                 
                 try
                 {
+                    // Detached first, so a second click does not handle each notification twice.
+                    Common.dfuctlCharacteristic.ValueChanged -= DfuctlCharacteristic_ValueChanged;
                     Common.dfuctlCharacteristic.ValueChanged += DfuctlCharacteristic_ValueChanged;
 
                     // The handler is attached before notifications are enabled, so the first
@@ -307,8 +309,7 @@ namespace AtherisCustomerFWU
             }
             else
             {
-                timersendsuccessnoresponse.Enabled = true;
-                timersendsuccessnoresponse.Start();
+                Invoke(new MethodInvoker(timersendsuccessnoresponse.Start));
             }
         }
 
@@ -357,8 +358,7 @@ namespace AtherisCustomerFWU
             }
             else
             {
-                timersendsuccessnoresponse.Enabled = true;
-                timersendsuccessnoresponse.Start();
+                Invoke(new MethodInvoker(timersendsuccessnoresponse.Start));
                 if (!backgroundWorkerinitpktdatasend.IsBusy)
                     backgroundWorkerinitpktdatasend.RunWorkerAsync(packetcountlen);
             }
@@ -382,7 +382,14 @@ namespace AtherisCustomerFWU
             Int32 totalLen = 0;
             while (packetcountlen > totalLen)
             {
-                readLen = sf.Read(bArry, 0, 20);
+                // No read goes past the chunk, and a file that ends early fails the update.
+                readLen = sf.Read(bArry, 0, Math.Min(20, packetcountlen - totalLen));
+                if (readLen == 0)
+                {
+                    sf.Close();
+                    MouseFail();
+                    return;
+                }
                 // A short read copies only the bytes actually read, so stale bytes from the
                 // previous read enter neither the CRC nor the packet.
                 if (readLen < 20)
@@ -412,6 +419,7 @@ namespace AtherisCustomerFWU
 
                 if (status != GattCommunicationStatus.Success)
                 {
+                    sf.Close();
                     MouseFail();
                     return;
                 }
@@ -444,8 +452,7 @@ namespace AtherisCustomerFWU
                 }
                 else
                 {
-                    timersendsuccessnoresponse.Enabled = true;
-                    timersendsuccessnoresponse.Start();
+                    Invoke(new MethodInvoker(timersendsuccessnoresponse.Start));
                 }
             }
         }
@@ -481,8 +488,7 @@ namespace AtherisCustomerFWU
             }
             else
             {
-                timersendsuccessnoresponse.Enabled = true;
-                timersendsuccessnoresponse.Start();
+                Invoke(new MethodInvoker(timersendsuccessnoresponse.Start));
                 if (curState == eState.STATE_CREATE_INITPKT)
                 {
                     if (curpktno < initpkttotal)
@@ -534,8 +540,7 @@ namespace AtherisCustomerFWU
             }
             else
             {
-                timersendsuccessnoresponse.Enabled = true;
-                timersendsuccessnoresponse.Start();
+                Invoke(new MethodInvoker(timersendsuccessnoresponse.Start));
             }
         }
 
@@ -581,8 +586,7 @@ namespace AtherisCustomerFWU
             }
             else
             {
-                timersendsuccessnoresponse.Enabled = true;
-                timersendsuccessnoresponse.Start();
+                Invoke(new MethodInvoker(timersendsuccessnoresponse.Start));
                 if (!backgroundWorkerfwdatasend.IsBusy)
                     backgroundWorkerfwdatasend.RunWorkerAsync(packetcountlen);
             }
@@ -641,6 +645,7 @@ namespace AtherisCustomerFWU
                 }
                 else
                 {
+                    sf.Close();
                     MouseFail();
                     return;
                 }
@@ -662,8 +667,7 @@ namespace AtherisCustomerFWU
             }
             else
             {
-                timersendsuccessnoresponse.Enabled = true;
-                timersendsuccessnoresponse.Start();
+                Invoke(new MethodInvoker(timersendsuccessnoresponse.Start));
             }
         }
 
@@ -785,6 +789,7 @@ namespace AtherisCustomerFWU
                             }
                             byte[] initpktbyte = new byte[offset];
                             initpktfile.Read(initpktbyte, 0, Convert.ToInt32(offset));
+                            initpktfile.Close();
                             // The running CRC is rebuilt over the chunks the device already has,
                             // so it can be compared with the device's CRC. For example, offset
                             // 8192 with chunks of 4096 replays chunks 0 and 1.
@@ -923,6 +928,7 @@ namespace AtherisCustomerFWU
                             curpktno = (int)((float)offset / (float)fwdatamax);
                             byte[] initpktbyte = new byte[offset];
                             initpktfile.Read(initpktbyte, 0, Convert.ToInt32(offset));
+                            initpktfile.Close();
                             curpktno = Convert.ToInt32((float)offset / (float)fwdatamax);
                             for (int i = 0; i < curpktno; i++)
                             {
@@ -1049,8 +1055,7 @@ namespace AtherisCustomerFWU
                      if (status == GattCommunicationStatus.Success)
                      {
                          curcmd = FWCMD.GET_FWVER;
-                         timerCheckVer.Enabled = true;
-                         timerCheckVer.Start();
+                         Invoke(new MethodInvoker(timerCheckVer.Start));
                      }
 
                          break;
@@ -1142,8 +1147,7 @@ namespace AtherisCustomerFWU
                         ret = await Common.wrCharacteristic.WriteValueAsync(dataWriter.DetachBuffer());
                         if (ret == GattCommunicationStatus.Success)
                         {
-                            timerCheckVer.Enabled = true;
-                            timerCheckVer.Start();
+                            Invoke(new MethodInvoker(timerCheckVer.Start));
                             return;
                         }
                     }
@@ -1183,10 +1187,10 @@ namespace AtherisCustomerFWU
                             minipcever = String.Format("{0:0}.{1:00}.{2:00}", data[0], data[1], data[2]);
                             Common.updateInfo.SetCurMouseFWVer(minipcever);
                             int ret;
-                            // string.Compare is culture-sensitive. A negative result means the
-                            // device string sorts before the target, so the Update button is
+                            // The versions are compared number by number. A negative result
+                            // means the device is older than the target, so the Update button is
                             // enabled again. Otherwise the update counts as passed.
-                            ret = string.Compare(minipcever, Common.updateInfo.GetMouseFWVer());
+                            ret = new Version(minipcever).CompareTo(new Version(Common.updateInfo.GetMouseFWVer()));
                             Common.updateInfo.SetMouseSameVer(ret);
                             if (ret < 0)
                             {
@@ -1346,8 +1350,8 @@ namespace AtherisCustomerFWU
                     GattCommunicationStatus ret = await Common.dfuctlCharacteristic.WriteClientCharacteristicConfigurationDescriptorAsync(GattClientCharacteristicConfigurationDescriptorValue.None);
                     Thread.Sleep(1000);
                     ret = await Common.dfuctlCharacteristic.WriteClientCharacteristicConfigurationDescriptorAsync(GattClientCharacteristicConfigurationDescriptorValue.Notify);
-                    // The sequence restarts only if notifications were re-enabled. If not, nothing
-                    // restarts the timer, and the sequence stops until another failure path runs.
+                    // The sequence restarts only if notifications were re-enabled. If not, the
+                    // timer runs again, so the next tick tries once more or asks the user.
                     if (ret == GattCommunicationStatus.Success)
                     {
                         curpktno = 0;
@@ -1356,9 +1360,14 @@ namespace AtherisCustomerFWU
                         if (!backgroundWorkerSelInitPKT.IsBusy)
                             backgroundWorkerSelInitPKT.RunWorkerAsync();
                     }
+                    else
+                    {
+                        timersendsuccessnoresponse.Start();
+                    }
                 }
                 catch (Exception)
                 {
+                    timersendsuccessnoresponse.Start();
                 }
             }
             else

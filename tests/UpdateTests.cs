@@ -62,8 +62,8 @@ public class UpdateTests
     }
 
     /// <summary>
-    /// Skip before the mouse has answered the version request: the page's timer for the answer
-    /// still fires on a later page, on labels whose page is gone.
+    /// Skip before the mouse has answered the version request: the page's worker still asks,
+    /// but the timer for the answer does not start for a page that is gone.
     /// </summary>
     [Fact]
     public void SkipBeforeTheVersionAnswerLeavesTheLaterPagesRunning()
@@ -71,14 +71,14 @@ public class UpdateTests
         using (Wizard wizard = new Wizard())
         {
             MouseUpdate update = ToUpdatePage(wizard);
+            int answers = 0;
+            Common.rdCharacteristic.ValueChanged += (GattCharacteristic sender, GattValueChangedEventArgs args) => answers++;
             Click(update, "buttonCancel");
             FormSummary summary = wizard.Page<FormSummary>();
-            System.Windows.Forms.Timer timer = (System.Windows.Forms.Timer)Get(update, "timerCheckVer");
-            WaitUntil(() => timer.Enabled);
-            // Mono lets a timer started off the page's thread fire once another page is shown.
+            WaitUntil(() => answers > 0);
+            Assert.False(((System.Windows.Forms.Timer)Get(update, "timerCheckVer")).Enabled);
             Click(summary, "myButtonstartagain");
             FormWelcome welcome = wizard.Page<FormWelcome>();
-            WaitUntil(() => !timer.Enabled);
             Assert.True(On(welcome, () => welcome.Visible));
         }
     }
@@ -117,17 +117,18 @@ public class UpdateTests
     }
 
     /// <summary>
-    /// A firmware of exactly two 4096-byte objects: the last object is a whole one.
+    /// A firmware of exactly two 4096-byte objects, so that the last object is a whole one, and
+    /// an init packet of two 512-byte objects, each of which gets its own bytes and no more.
     /// </summary>
     [Fact]
-    public void UpdateOfAFirmwareThatFillsItsLastObjectSucceeds()
+    public void UpdateOfAWholeLastObjectAndAnInitPacketOfTwoObjectsSucceeds()
     {
         byte[] firmware = new byte[8192];
         new Random(8192).NextBytes(firmware);
         Crc32 crc = new Crc32();
         crc.AddData(firmware);
-        byte[] init = new byte[] { 1, 2, 3 }.Concat(BitConverter.GetBytes(firmware.Length)).Concat(BitConverter.GetBytes(crc.FinishedValue)).ToArray();
-        WithPackage(new object[] { "FWPKTData", firmware, "FWPKTDataLen", "8192", "InitPKTData", init }, () =>
+        byte[] init = new byte[] { 1, 2, 3 }.Concat(BitConverter.GetBytes(firmware.Length)).Concat(BitConverter.GetBytes(crc.FinishedValue)).Concat(new byte[589]).ToArray();
+        WithPackage(new object[] { "FWPKTData", firmware, "FWPKTDataLen", "8192", "InitPKTData", init, "InitPKTDataLen", "600" }, () =>
         {
             using (Wizard wizard = new Wizard())
             {
@@ -137,6 +138,23 @@ public class UpdateTests
                 Updated(update);
             }
         });
+    }
+
+    /// <summary>
+    /// The mouse's answers stop coming once the transfer has begun: after the page's wait for
+    /// one, it turns them on again and starts over.
+    /// </summary>
+    [Fact]
+    public void UpdateStartsOverWhenTheMouseDoesNotAnswer()
+    {
+        using (Wizard wizard = new Wizard())
+        {
+            MouseUpdate update = ToUpdatePage(wizard);
+            Asked(update);
+            Click(update, "buttonUpdate");
+            Common.dfuctlCharacteristic.WriteClientCharacteristicConfigurationDescriptorAsync(GattClientCharacteristicConfigurationDescriptorValue.None);
+            Updated(update);
+        }
     }
 
     /// <summary>
