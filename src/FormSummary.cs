@@ -200,9 +200,9 @@ namespace AtherisCustomerFWU
             if (checkBoxlaunchsynapse.Checked)
             {
                 string UIPath = GetSynapseInstallPath();
-                // An empty path means the key or value is missing or could not be read, and then
-                // nothing is started.
-                if (UIPath != "")
+                // An empty path means the key or value is missing or could not be read. Then, as
+                // when the file it names is gone, nothing is started.
+                if (UIPath != "" && File.Exists(UIPath))
                 {
                     Process exeProcess = new Process();
                     ProcessStartInfo psInfo = new ProcessStartInfo(UIPath);
@@ -253,7 +253,8 @@ namespace AtherisCustomerFWU
                 {
                     // A missing value yields the "" default.
                     sResult = key.GetValue(registryName, "").ToString();
-                    MessageBox.Show(sResult);
+                    Trace.WriteLine(sResult);
+                    key.Close();
                 }
 
                 return sResult;

@@ -79,6 +79,7 @@ public class SummaryTests
                 Click(summary, "buttonClose");
                 WaitUntil(() => File.Exists(marker));
                 Assert.True(summary.IsDisposed);
+                Assert.True(wizard.Ended());
             }
         }
         finally
