@@ -42,8 +42,8 @@ namespace AtherisCustomerFWU
 			// null.
 			if(UpdateFlash)
 			{
-				Dockflashfwver = rs.GetObject("DockNXPFWVer").ToString();
-				Dockflashfwtype = Convert.ToInt32((rs.GetObject("DockNXPFWType")));
+				Dockflashfwver = rs.GetObject("DockFlashFWVer").ToString();
+				Dockflashfwtype = Convert.ToInt32((rs.GetObject("DockFlashFWType")));
             }
             
 			Dockblver = Convert.ToSingle((rs.GetObject("DockBLVer")));	    

@@ -43,4 +43,15 @@ public class RulesTests
         Assert.Equal(firmware.Length, BitConverter.ToInt32(init, 3));
         Assert.Equal(info.GetMouseFWVer(), string.Format("{0}.{1:00}.{2:00}", init[0], init[1], init[2]));
     }
+
+    [Fact]
+    public void UpdateInfoTakesTheFlashVersionAndTypeFromTheFlashKeys()
+    {
+        Wizard.WithPackage(new object[] { "UpdateNXP", "True", "DockNXPFWVer", "1.00", "DockNXPFWType", "1", "UpdateFlash", "True", "DockFlashFWVer", "2.01", "DockFlashFWType", "3" }, () =>
+        {
+            UpdateInfo info = new UpdateInfo();
+            Assert.Equal("2.01", info.GetFlashNewVer());
+            Assert.Equal(3, info.GetFlashFWType());
+        });
+    }
 }

@@ -82,7 +82,8 @@ sealed class Wizard : IDisposable
     }
 
     /// <summary>
-    /// Writes a copy of the shipped package with some values changed, for Common.resfile.
+    /// Writes a copy of the shipped package with some values changed or added, for
+    /// Common.resfile.
     /// </summary>
     public static string Package(params object[] changes)
     {
@@ -90,10 +91,12 @@ sealed class Wizard : IDisposable
         using (ResourceWriter writer = new ResourceWriter(name))
         using (ResourceReader reader = new ResourceReader("AtherisFW.resources"))
         {
+            for (int i = 0; i < changes.Length; i += 2)
+                writer.AddResource((string)changes[i], changes[i + 1]);
             foreach (DictionaryEntry entry in reader)
             {
-                int i = Array.IndexOf(changes, entry.Key);
-                writer.AddResource((string)entry.Key, i < 0 ? entry.Value : changes[i + 1]);
+                if (Array.IndexOf(changes, entry.Key) < 0)
+                    writer.AddResource((string)entry.Key, entry.Value);
             }
         }
         return name;
