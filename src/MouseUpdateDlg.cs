@@ -1030,8 +1030,10 @@ namespace AtherisCustomerFWU
 
                 // After the device reports success, the version is requested on the write
                 // characteristic. timerCheckVer shows a failure if no matching reply arrives
-                // within 5 s.
+                // within 5 s. The mouse has answered the last execute, so the no-response timer
+                // stops, or its tick would start the finished update over.
                 case 0xFB:     //DFU_STATE_UPDATESUCCESS
+                    Invoke(new MethodInvoker(timersendsuccessnoresponse.Stop));
 
                     DataWriter dataWriterCheckVer = new DataWriter();
                     byte[] dataStreamChk = new byte[8];

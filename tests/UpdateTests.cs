@@ -109,6 +109,7 @@ public class UpdateTests
             Updated(update);
             Assert.Contains("100%", progress);
             Assert.True(progress.Count(p => p.EndsWith("%") && p != "100%") > 1);
+            Assert.False(((System.Windows.Forms.Timer)Get(update, "timersendsuccessnoresponse")).Enabled);
             Assert.Equal("1.02.03", wizard.HostValue("mouse_version"));
             Click(update, "buttonUpdate");
             FormSummary summary = wizard.Page<FormSummary>();
